@@ -34,6 +34,7 @@ namespace TalneRen {
                     host.Close();
                 }
             });
+            ServiceTask.Start();
         }
 
         public void Stop() {

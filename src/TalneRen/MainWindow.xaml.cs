@@ -28,6 +28,7 @@ namespace TalneRen
         PolicyServer policyServer = null;
         Listener listener = null;
         webSocketListener wslistener = null;
+        ServiceHoster serviceHoster = null;
 
         ObservableCollection<MemoryLog> _Logs = null;
         public ObservableCollection<MemoryLog> Logs
@@ -118,6 +119,7 @@ namespace TalneRen
 
             listener = new Listener(dispenser, printer);
             wslistener = new webSocketListener(dispenser, printer);
+            serviceHoster = new ServiceHoster(dispenser, printer);
         }
         void InitNotifyIcon()
         {

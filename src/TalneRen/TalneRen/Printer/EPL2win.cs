@@ -76,7 +76,7 @@ namespace TalneRen.Printer
             
                 try
                 {
-                    RawPrinterHelper.SendStringToPrinter(printerName, sw.ToString());
+                    Send(printerName, sw.ToString());
                 }
                 catch (Exception e2)
                 {
@@ -96,6 +96,11 @@ namespace TalneRen.Printer
 
             if (Properties.Settings.Default.Printer_loglevel > 1) Log("Printer - Execute Print with Header:" +  Header + " and Content" + Content + "Completed");  
 
+        }
+
+        protected virtual void Send(string printerName, string commands)
+        {
+            RawPrinterHelper.SendStringToPrinter(printerName, commands);
         }
 
         /*

@@ -1,0 +1,9 @@
+using System.ServiceModel;
+
+namespace TalneRen {
+    [ServiceContract]
+    public interface IWCFService {
+        [OperationContract]
+        Result CommandSend(Command receivedCommand);
+    }
+}
