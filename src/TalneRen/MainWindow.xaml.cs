@@ -768,7 +768,7 @@ namespace TalneRen
             do
             {
                 pr = 0;
-                if (DispenserAlnoraBinding.MD_PrimeCheck(ref pr) != 0)
+                if (DispenserAlnoraBinding.MD_WashCheck(ref pr) != 0)
                 {
                     if (pr == 0)
                     {

@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using Xunit;
+
+namespace TalneRen.Tests
+{
+    public class ServiceTests
+    {
+        [Fact]
+        public void WcfCommandSendDispatchesToTheHostedDispenser()
+        {
+            Services.Set("Dispenser_emulate", true);
+            Services.Set("Dispenser_WashDuration", 4321);
+            new ServiceHoster(Services.PickDispenser(), Services.PickPrinter());
+
+            Result result = new WCFService().CommandSend(new Command { CommandName = "WASHDURATION", Paramenter = new List<string>() });
+
+            Assert.Null(result.ErrorMessage);
+            Assert.Equal("4321", result.ResultValue);
+            Assert.Equal("Double", result.ResultType);
+        }
+
+        static byte[] AskPolicyServer(string request)
+        {
+            using (TcpClient client = new TcpClient("127.0.0.1", 943))
+            {
+                client.ReceiveTimeout = 10000;
+                byte[] bytes = Encoding.UTF8.GetBytes(request);
+                client.GetStream().Write(bytes, 0, bytes.Length);
+                client.Client.Shutdown(SocketShutdown.Send);
+                MemoryStream answer = new MemoryStream();
+                client.GetStream().CopyTo(answer);
+                return answer.ToArray();
+            }
+        }
+
+        [Fact]
+        public void PolicyServerAnswersOnlyThePolicyFileRequest()
+        {
+            Services.Set("ClientService_loglevel", 0);
+            Services.Set("ClientService_IpAddress", "127.0.0.1");
+            string policyFile = Path.GetFullPath("test-policy.xml");
+            File.WriteAllText(policyFile, "<access-policy>test</access-policy>");
+            new PolicyServer(policyFile);
+            System.Threading.Thread.Sleep(300);
+
+            Assert.Equal(File.ReadAllBytes(policyFile), AskPolicyServer("<policy-file-request/>"));
+            Assert.Empty(AskPolicyServer("<other-file-request/>"));
+        }
+    }
+}
