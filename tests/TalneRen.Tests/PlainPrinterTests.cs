@@ -34,7 +34,7 @@ namespace TalneRen.Tests
         [Fact]
         public void PrintLeavesAPageWithHeaderAndRows()
         {
-            string[] before = Pdfs();
+            DateTime before = DateTime.Now; // cups-pdf names the file after the job, and may write over an older one
 
             Result result = Services.Send("PRINT", "Etichetta Prova", "Prima riga\r\nSeconda riga");
 
@@ -42,7 +42,7 @@ namespace TalneRen.Tests
             Assert.Equal("True", result.ResultValue);
             string pdf = null;
             for (int i = 0; i < 300 && pdf == null; i++, Thread.Sleep(100))
-                pdf = Pdfs().Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
+                pdf = Pdfs().FirstOrDefault(f => File.GetLastWriteTime(f) > before && new FileInfo(f).Length > 0);
             Assert.NotNull(pdf);
             Thread.Sleep(500);
             string text = PdfText(pdf);
