@@ -6,10 +6,10 @@ namespace TalneRen.Tests
 {
     public class AlnoraDispenserTests
     {
-        static AlnoraDispenserTests()
+        public AlnoraDispenserTests()
         {
             // stubs/Alnora: a tank of 5000 steps, full each time the port is opened (each command, with Dispenser_InitOnAllCall)
-            Services.StartListener(4511, "Dispenser_emulate", false, "Dispenser_type", 0, "Dispenser_Connection", "COM1",
+            Services.UseListener(4511, "Dispenser_emulate", false, "Dispenser_type", 0, "Dispenser_Connection", "COM1",
                 "Dispenser_Coeff", 100.0, "Dispenser_InitOnAllCall", true, "MaxCleanup", 2.0);
         }
 
@@ -48,10 +48,10 @@ namespace TalneRen.Tests
 
     public class Epl2PrinterTests
     {
-        static Epl2PrinterTests()
+        public Epl2PrinterTests()
         {
             // stubs/winspool writes each RAW document to a file named after the printer
-            Services.StartListener(4512, "Dispenser_emulate", true, "Printer_port", "USB", "Printer_SendRaw", true, "Printer_WinName", "EPL2TEST");
+            Services.UseListener(4512, "Dispenser_emulate", true, "Printer_port", "USB", "Printer_SendRaw", true, "Printer_WinName", "EPL2TEST");
         }
 
         [Fact]
@@ -73,17 +73,11 @@ namespace TalneRen.Tests
         public void PrintToAPrinterThatCannotOpenAnswersAnError()
         {
             Services.Set("Printer_WinName", "");
-            try
-            {
-                Result result = Services.Send("PRINT", "Farmacia", "riga");
 
-                Assert.Contains("send raw commands", result.ErrorMessage);
-                Assert.Null(result.ResultValue);
-            }
-            finally
-            {
-                Services.Set("Printer_WinName", "EPL2TEST");
-            }
+            Result result = Services.Send("PRINT", "Farmacia", "riga");
+
+            Assert.Contains("send raw commands", result.ErrorMessage);
+            Assert.Null(result.ResultValue);
         }
     }
 }

@@ -5,9 +5,9 @@ namespace TalneRen.Tests
 {
     public class ListenerTests
     {
-        static ListenerTests()
+        public ListenerTests()
         {
-            Services.StartListener(4510, "Dispenser_emulate", true, "Dispenser_id", "d1", "Dispenser_Nome", "banco", "Printer_port", "USB", "Printer_SendRaw", true, "Printer_WinName", "EPL2");
+            Services.UseListener(4510, "Dispenser_emulate", true, "Dispenser_id", "d1", "Dispenser_Nome", "banco", "Printer_port", "USB", "Printer_SendRaw", true, "Printer_WinName", "EPL2");
         }
 
         [Theory]

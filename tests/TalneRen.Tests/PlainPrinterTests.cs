@@ -13,9 +13,9 @@ namespace TalneRen.Tests
         const string Queue = "TalneRenPDF";
         static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 
-        static PlainPrinterTests()
+        public PlainPrinterTests()
         {
-            Services.StartListener(4513, "Dispenser_emulate", true, "Printer_port", "USB", "Printer_SendRaw", false, "Printer_WinName", Queue);
+            Services.UseListener(4513, "Dispenser_emulate", true, "Printer_port", "USB", "Printer_SendRaw", false, "Printer_WinName", Queue);
         }
 
         static string[] Pdfs()
@@ -55,17 +55,11 @@ namespace TalneRen.Tests
         public void PrintToAMissingQueueAnswersAnError()
         {
             Services.Set("Printer_WinName", "NoSuchQueue");
-            try
-            {
-                Result result = Services.Send("PRINT", "Etichetta", "riga");
 
-                Assert.NotNull(result.ErrorMessage);
-                Assert.Null(result.ResultValue);
-            }
-            finally
-            {
-                Services.Set("Printer_WinName", Queue);
-            }
+            Result result = Services.Send("PRINT", "Etichetta", "riga");
+
+            Assert.NotNull(result.ErrorMessage);
+            Assert.Null(result.ResultValue);
         }
     }
 }

@@ -11,8 +11,7 @@ namespace TalneRen.Tests
         [Fact]
         public void WcfCommandSendDispatchesToTheHostedDispenser()
         {
-            Services.Set("Dispenser_emulate", true);
-            Services.Set("Dispenser_WashDuration", 4321);
+            Services.Use("Dispenser_emulate", true, "Dispenser_WashDuration", 4321);
             new ServiceHoster(Services.PickDispenser(), Services.PickPrinter());
 
             Result result = new WCFService().CommandSend(new Command { CommandName = "WASHDURATION", Paramenter = new List<string>() });
@@ -39,8 +38,7 @@ namespace TalneRen.Tests
         [Fact]
         public void PolicyServerAnswersOnlyThePolicyFileRequest()
         {
-            Services.Set("ClientService_loglevel", 0);
-            Services.Set("ClientService_IpAddress", "127.0.0.1");
+            Services.Use();
             string policyFile = Path.GetFullPath("test-policy.xml");
             File.WriteAllText(policyFile, "<access-policy>test</access-policy>");
             new PolicyServer(policyFile);

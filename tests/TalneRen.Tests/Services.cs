@@ -23,17 +23,27 @@ namespace TalneRen.Tests
             settings[name] = value;
         }
 
-        // log levels 0 (Utils.Log updates the WPF window), port on 127.0.0.1, then the given settings
-        public static Listener StartListener(int port, params object[] nameValues)
+        static readonly Dictionary<int, Listener> listeners = new Dictionary<int, Listener>();
+
+        // back to the defaults, log levels 0 (Utils.Log updates the WPF window), 127.0.0.1, then the given settings
+        public static void Use(params object[] nameValues)
         {
+            settings.Reload();
             foreach (string name in new[] { "ClientService_loglevel", "Dispenser_loglevel", "Printer_loglevel" })
                 Set(name, 0);
             Set("ClientService_IpAddress", "127.0.0.1");
-            Set("ClientService_listenPort", port);
             Set("Printer_delayInMS", 0);
             for (int i = 0; i < nameValues.Length; i += 2)
                 Set((string)nameValues[i], nameValues[i + 1]);
-            return new Listener(PickDispenser(), PickPrinter());
+        }
+
+        // a Listener on the port, with the dispenser and printer that the settings pick, started once for each port
+        public static void UseListener(int port, params object[] nameValues)
+        {
+            Use(nameValues);
+            Set("ClientService_listenPort", port);
+            if (!listeners.ContainsKey(port))
+                listeners[port] = new Listener(PickDispenser(), PickPrinter());
         }
 
         // the choice of MainWindow.InitServices
