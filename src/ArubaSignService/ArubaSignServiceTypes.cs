@@ -162,7 +162,8 @@ namespace TalneRen.ArubaSignService {
     [MessageContractAttribute(WrapperName="getVersionResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class getVersionResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public string @return;
     }
 
@@ -174,230 +175,267 @@ namespace TalneRen.ArubaSignService {
     [MessageContractAttribute(WrapperName="pingResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pingResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public string @return;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signV2", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signV2Request {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2 SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public bool detached;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=2)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=2)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public bool returnder;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signV2Response", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signV2Response {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2 @return;
     }
 
     [MessageContractAttribute(WrapperName="tsd", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class tsdRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public MarkRequest MarkRequest;
     }
 
     [MessageContractAttribute(WrapperName="tsdResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class tsdResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public markReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="m7m", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class m7mRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public MarkRequest MarkRequest;
     }
 
     [MessageContractAttribute(WrapperName="m7mResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class m7mResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public markReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="listCert", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class listCertRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth Identity;
     }
 
     [MessageContractAttribute(WrapperName="listCertResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class listCertResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public userCertList @return;
     }
 
     [MessageContractAttribute(WrapperName="opensession", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class opensessionRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth Identity;
     }
 
     [MessageContractAttribute(WrapperName="opensessionResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class opensessionResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public string @return;
     }
 
     [MessageContractAttribute(WrapperName="signhash", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class signhashRequest1 {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signHashRequest SignHashRequest;
     }
 
     [MessageContractAttribute(WrapperName="signhashResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class signhashResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signHashReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="sendCredential", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class sendCredentialRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth Identity;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public credentialsType type;
     }
 
     [MessageContractAttribute(WrapperName="sendCredentialResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class sendCredentialResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public arssReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="xmlsignature", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class xmlsignatureRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2 SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public xmlSignatureParameter parameter;
     }
 
     [MessageContractAttribute(WrapperName="xmlsignatureResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class xmlsignatureResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2 @return;
     }
 
     [MessageContractAttribute(WrapperName="pdfsignatureV2", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pdfsignatureV2Request {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2 SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public pdfSignApparence Apparence;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=2)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=2)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public pdfProfile pdfprofile;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=3)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=3)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public string password;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=4)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=4)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public dictionarySignedAttributes dict_signed_attributes;
     }
 
     [MessageContractAttribute(WrapperName="pdfsignatureV2Response", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pdfsignatureV2Response {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2 @return;
     }
 
     [MessageContractAttribute(WrapperName="tsr", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class tsrRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public MarkRequest MarkRequest;
     }
 
     [MessageContractAttribute(WrapperName="tsrResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class tsrResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public markReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="verifyOtp", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class verifyOtpRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth Identity;
     }
 
     [MessageContractAttribute(WrapperName="verifyOtpResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class verifyOtpResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public arssReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7sign", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequest SignRequest;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signhash", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signhashRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2 SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public bool countersignature;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signhashResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signhashResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2 @return;
     }
 
     [MessageContractAttribute(WrapperName="listprocess", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class listprocessRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth Identity;
     }
 
     [MessageContractAttribute(WrapperName="listprocessResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class listprocessResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
         [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public string[] @return;
     }
@@ -405,158 +443,184 @@ namespace TalneRen.ArubaSignService {
     [MessageContractAttribute(WrapperName="addpkcs7sign", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class addpkcs7signRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2 SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public bool detached;
     }
 
     [MessageContractAttribute(WrapperName="addpkcs7signResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class addpkcs7signResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2 @return;
     }
 
     [MessageContractAttribute(WrapperName="pdfsignature", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pdfsignatureRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequest SignRequest;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public pdfSignApparence Apparence;
     }
 
     [MessageContractAttribute(WrapperName="pdfsignatureResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pdfsignatureResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturn @return;
     }
 
     [MessageContractAttribute(WrapperName="closesession", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class closesessionRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth Identity;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public string sessionid;
     }
 
     [MessageContractAttribute(WrapperName="closesessionResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class closesessionResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public string @return;
     }
 
     [MessageContractAttribute(WrapperName="pdfsignatureV2_multiple", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pdfsignatureV2_multipleRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth identity;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
-        [XmlElementAttribute("SignRequestV2", Form=XmlSchemaForm.Unqualified)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2[] SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=2)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=2)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public pdfSignApparence Apparence;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=3)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=3)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public pdfProfile pdfprofile;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=4)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=4)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public dictionarySignedAttributes dict_signed_attributes;
     }
 
     [MessageContractAttribute(WrapperName="pdfsignatureV2_multipleResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pdfsignatureV2_multipleResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2Multiple @return;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signhash_multiple", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signhash_multipleRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth identity;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
-        [XmlElementAttribute("SignRequestV2", Form=XmlSchemaForm.Unqualified)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2[] SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=2)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=2)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public bool countersignature;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signhash_multipleResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signhash_multipleResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2Multiple @return;
     }
 
     [MessageContractAttribute(WrapperName="xmlsignature_multiple", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class xmlsignature_multipleRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth identity;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
-        [XmlElementAttribute("SignRequestV2", Form=XmlSchemaForm.Unqualified)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2[] SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=2)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=2)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public xmlSignatureParameter parameter;
     }
 
     [MessageContractAttribute(WrapperName="xmlsignature_multipleResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class xmlsignature_multipleResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2Multiple @return;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signV2_multiple", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signV2_multipleRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth identity;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
-        [XmlElementAttribute("SignRequestV2", Form=XmlSchemaForm.Unqualified)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public signRequestV2[] SignRequestV2;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=2)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=2)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public bool detached;
     }
 
     [MessageContractAttribute(WrapperName="pkcs7signV2_multipleResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class pkcs7signV2_multipleResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public signReturnV2Multiple @return;
     }
 
     [MessageContractAttribute(WrapperName="retriveCredential", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class retriveCredentialRequest {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public auth identity;
 
-        [MessageBodyMemberAttribute(Namespace="", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=1)]
+        [XmlElementAttribute(Form=XmlSchemaForm.Unqualified)]
         public credentialsType type;
     }
 
     [MessageContractAttribute(WrapperName="retriveCredentialResponse", WrapperNamespace="http://arubasignservice.arubapec.it/", IsWrapped=true)]
     public partial class retriveCredentialResponse {
 
-        [MessageBodyMemberAttribute(Namespace="", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://arubasignservice.arubapec.it/", Order=0)]
+        [XmlElementAttribute("return", Form=XmlSchemaForm.Unqualified)]
         public retriveCredentialReturn @return;
     }
 }
