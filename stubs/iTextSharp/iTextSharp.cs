@@ -175,7 +175,10 @@ namespace iTextSharp.text.pdf.security
         public static void SignDetached(PdfSignatureAppearance sap, IExternalSignature externalSignature, IEnumerable chain,
             object crlList, object ocspClient, object tsaClient, int estimatedSize, CryptoStandard sigtype)
         {
+            // the appearance's text: Windows' fonts, elsewhere the Segoe WP fonts that PDFsharp ships
             GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            if (GlobalFontSettings.FallbackFontResolver == null)
+                GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
             PdfMessageDigestType digest = (PdfMessageDigestType)Enum.Parse(typeof(PdfMessageDigestType), externalSignature.GetHashAlgorithm());
             DigitalSignatureHandler.ForDocument(sap.Document, new PdfSharpDefaultSigner(externalSignature.Certificate, digest, null),
                 new DigitalSignatureOptions { Reason = sap.Reason, Rectangle = sap.Rectangle, PageIndex = sap.PageIndex });
