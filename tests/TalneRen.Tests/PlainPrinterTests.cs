@@ -11,7 +11,7 @@ namespace TalneRen.Tests
     public class PlainPrinterTests
     {
         const string Queue = "TalneRenPDF";
-        static readonly string PdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+        static readonly string PdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 
         public PlainPrinterTests()
         {
