@@ -23,7 +23,13 @@ namespace TalneRen.Tests
 
         static byte[] AskPolicyServer(string request)
         {
-            using (TcpClient client = new TcpClient("127.0.0.1", 943))
+            TcpClient client = null;
+            for (int i = 0; client == null; i++)
+            {
+                try { client = new TcpClient("127.0.0.1", 943); }
+                catch (SocketException) { if (i == 100) throw; System.Threading.Thread.Sleep(100); }
+            }
+            using (client)
             {
                 client.ReceiveTimeout = 10000;
                 byte[] bytes = Encoding.UTF8.GetBytes(request);
@@ -42,7 +48,6 @@ namespace TalneRen.Tests
             string policyFile = Path.GetFullPath("test-policy.xml");
             File.WriteAllText(policyFile, "<access-policy>test</access-policy>");
             new PolicyServer(policyFile);
-            System.Threading.Thread.Sleep(300);
 
             Assert.Equal(File.ReadAllBytes(policyFile), AskPolicyServer("<policy-file-request/>"));
             Assert.Empty(AskPolicyServer("<other-file-request/>"));
