@@ -21,7 +21,7 @@ namespace Fleck
         void Send(byte[] message);
     }
 
-    public class WebSocketServer : IDisposable
+    public class WebSocketServer
     {
         private readonly WebSocketSharp.Server.WebSocketServer server;
 
@@ -35,11 +35,6 @@ namespace Fleck
         {
             server.AddWebSocketService<Behavior>("/", behavior => behavior.Configure(config));
             server.Start();
-        }
-
-        public void Dispose()
-        {
-            server.Stop();
         }
 
         private class Connection : IWebSocketConnection, IWebSocketConnectionInfo
