@@ -122,7 +122,7 @@ namespace TalneRen {
                         ret.ErrorMessage = null;
                         try {
                             ret.ResultValue = printer.IsActive().ToString();
-                            ret.ResultType = ret.ResultValue.GetType().Name;
+                            ret.ResultType = true.GetType().Name;
                         } catch (Exception ex) {
                             ret.ErrorMessage = ex.Message;
                         }

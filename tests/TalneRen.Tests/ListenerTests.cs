@@ -56,6 +56,7 @@ namespace TalneRen.Tests
             Result result = Services.Send("PRINTER_ACTIVE");
 
             Assert.Equal("True", result.ResultValue);
+            Assert.Equal("Boolean", result.ResultType);
             Assert.Equal("USB#True#EPL2", result.IdDevice);
         }
 

@@ -15,10 +15,12 @@ namespace TalneRen.Tests
             new ServiceHoster(Services.PickDispenser(), Services.PickPrinter());
 
             Result result = new WCFService().CommandSend(new Command { CommandName = "WASHDURATION", Paramenter = new List<string>() });
+            Result printerActive = new WCFService().CommandSend(new Command { CommandName = "PRINTER_ACTIVE", Paramenter = new List<string>() });
 
             Assert.Null(result.ErrorMessage);
             Assert.Equal("4321", result.ResultValue);
             Assert.Equal("Double", result.ResultType);
+            Assert.Equal("Boolean", printerActive.ResultType);
         }
 
         static byte[] AskPolicyServer(string request)

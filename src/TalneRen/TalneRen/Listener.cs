@@ -168,7 +168,7 @@ namespace TalneRen
                                         try
                                         {
                                             result.ResultValue = printer.IsActive().ToString();
-                                            result.ResultType = result.ResultValue.GetType().Name;
+                                            result.ResultType = (true).GetType().Name;
                                         }
                                         catch (Exception e4)
                                         {
