@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using TalneRen.Dispenser;
 using Xunit;
 
@@ -58,6 +59,16 @@ namespace TalneRen.Tests
             Assert.Equal("True", result.ResultValue);
             Assert.Equal("Boolean", result.ResultType);
             Assert.Equal("USB#True#EPL2", result.IdDevice);
+        }
+
+        [Fact]
+        public void AClientThatResetsItsConnectionLeavesTheListenerServing()
+        {
+            TcpClient client = new TcpClient("127.0.0.1", 4510);
+            client.LingerState = new LingerOption(true, 0);
+            client.Close();
+
+            Assert.Equal("1000", Services.Send("PRIMEDURATION").ResultValue);
         }
 
         [Fact]

@@ -31,6 +31,7 @@ namespace TalneRen
                     try
                     {
                         while (this.Continue)
+                        try
                         {
                             if (Properties.Settings.Default.ClientService_loglevel > 2) log("Listener - wait connection");
                             while (!listener.Pending()) System.Threading.Thread.Sleep(10);
@@ -235,6 +236,10 @@ namespace TalneRen
                             }
                             if (Properties.Settings.Default.ClientService_loglevel > 1) log("Listener - Send processed Result: " + (result.ResultValue == null ? " NULL " : result.ResultValue) + " of type: " + (result.ResultType == null ? " NULL " : result.ResultType) + " - ErrorMessage: " + (result.ErrorMessage == null ? " NULL " : result.ErrorMessage));
                             xmlSerializerResult.Serialize(listenClient.GetStream(), result);
+                        }
+                        catch (Exception e1)
+                        {
+                            if (Properties.Settings.Default.ClientService_loglevel > 0) log("Listener - Error: " + e1.Message);
                         }//while
                     }
                     catch (Exception e)
