@@ -24,10 +24,10 @@ namespace TalneRen
         {
             try
             {
+                TcpListener listener = new TcpListener(new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.ClientService_IpAddress), Properties.Settings.Default.ClientService_listenPort));
+                if (Properties.Settings.Default.ClientService_loglevel > 2) log("Listener - start");
+                listener.Start();
                 listenerTask = new Task(() => {
-                    TcpListener listener = new TcpListener(new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.ClientService_IpAddress), Properties.Settings.Default.ClientService_listenPort));
-                    if (Properties.Settings.Default.ClientService_loglevel > 2) log("Listener - start");
-                    listener.Start();
                     try
                     {
                         while (this.Continue)
