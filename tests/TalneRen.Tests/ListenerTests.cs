@@ -72,6 +72,17 @@ namespace TalneRen.Tests
         }
 
         [Fact]
+        public void StopEndsTheListenerWhileNoClientConnects()
+        {
+            Services.Set("ClientService_listenPort", 4514);
+            Listener listener = new Listener(Services.PickDispenser(), Services.PickPrinter());
+
+            listener.Stop();
+
+            Assert.True(listener.listenerTask.Wait(5000));
+        }
+
+        [Fact]
         public void UnknownCommandIsUnrecognized()
         {
             Result result = Services.Send("DANCE", "1");

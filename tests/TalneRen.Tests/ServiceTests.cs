@@ -49,10 +49,12 @@ namespace TalneRen.Tests
             Services.Use();
             string policyFile = Path.GetFullPath("test-policy.xml");
             File.WriteAllText(policyFile, "<access-policy>test</access-policy>");
-            new PolicyServer(policyFile);
+            PolicyServer server = new PolicyServer(policyFile);
 
             Assert.Equal(File.ReadAllBytes(policyFile), AskPolicyServer("<policy-file-request/>"));
             Assert.Empty(AskPolicyServer("<other-file-request/>"));
+            server.Stop();
+            Assert.True(server.policyTask.Wait(5000));
         }
     }
 }

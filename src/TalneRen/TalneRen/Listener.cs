@@ -34,7 +34,8 @@ namespace TalneRen
                         try
                         {
                             if (Properties.Settings.Default.ClientService_loglevel > 2) log("Listener - wait connection");
-                            while (!listener.Pending()) System.Threading.Thread.Sleep(10);
+                            while (this.Continue && !listener.Pending()) System.Threading.Thread.Sleep(10);
+                            if (!this.Continue) break;
                             if (Properties.Settings.Default.ClientService_loglevel > 2) log("Listener - connected");
                             TcpClient listenClient = listener.AcceptTcpClient();
                             if (Properties.Settings.Default.ClientService_loglevel > 2) log("Listener - create serializer");

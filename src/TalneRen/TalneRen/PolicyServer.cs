@@ -24,7 +24,8 @@ namespace TalneRen
                     if (Properties.Settings.Default.ClientService_loglevel > 2) log("PolicyServer - start");
                     while (this.Continue)
                     {
-                        while (!listener.Pending()) System.Threading.Thread.Sleep(10);
+                        while (this.Continue && !listener.Pending()) System.Threading.Thread.Sleep(10);
+                        if (!this.Continue) break;
                         using (TcpClient client = listener.AcceptTcpClient())
                         {
                             try
