@@ -130,7 +130,7 @@ namespace TalneRen
 
                                 FirmaGrafo = ((byte[])sigObjec.RenderBitmap(null, 150, 100, "image/png", 1, 0xff0000, 0xFFFFFF, 10, 10,
                                                                (RBFlags)0x480800)).ToArray();
-                                System.IO.File.WriteAllBytes("Firma.png", FirmaGrafo);
+                                System.IO.File.WriteAllBytes("Firma.png", ProtectedData.Protect(FirmaGrafo, null, DataProtectionScope.CurrentUser));
                             }
                             else
                             {

@@ -213,8 +213,8 @@ namespace TalneRen
                                             object ImageBytes = sigObj.RenderBitmap(null, 150, 100, "image/png", 1F, 0xff << 16, 0xffffff, 10, 10, (Florentis.RBFlags)0x480800);
                                             byte[] imageBytes = (byte[])ImageBytes;
                                             imageResult = imageBytes.ToArray();
-                                            if (File.Exists("test.bmp")) File.Delete("test.bmp");
-                                            File.WriteAllBytes("test.bmp", imageResult);
+                                            if (File.Exists("test.png")) File.Delete("test.png");
+                                            File.WriteAllBytes("test.png", ProtectedData.Protect(imageResult, null, DataProtectionScope.CurrentUser));
                                         }
                                         else
                                         {
