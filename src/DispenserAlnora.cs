@@ -82,12 +82,16 @@ namespace TalneRen.Dispenser
                     throw (this.LogAndThrowLastError("Connessione eth a " + Properties.Settings.Default.Dispenser_Connection));
                 if (isconnected != DispenserAlnoraBinding.E_ETH_CONNECTED)
                     throw (this.LogAndException("Connessione eth a " + Properties.Settings.Default.Dispenser_Connection + " fallita."));
+
+                // connessione andata a buon fine
+                this._IsInited = true;
             }
         }
 
         public void DeInit()
         {
-            int iport = Int32.Parse(Properties.Settings.Default.Dispenser_Connection.ToUpper().Replace("COM", ""));
+            int iport = 0;
+            Int32.TryParse(Properties.Settings.Default.Dispenser_Connection.ToUpper().Replace("COM", ""), out iport);
             // se si inizializzava la com1 in windows 7(la mini ha windows 7), l'init fallisce se invocata per la seconda volta, quindi si deinit prima di ogni init
             if (DispenserAlnoraBinding.MD_ComDeinit() == 0)
                 this.LogAndThrowLastError("Deinizializzazione della porta com ");

@@ -1,5 +1,6 @@
 /* Stand-in for the Alnora dispenser driver (AlnoraDispenser.dll), a device that can't be had here.
- * A dispenser on a COM port whose tank holds TANK_STEPS steps, full again each time the port is opened.
+ * A dispenser on a COM port, or at any network address, whose tank holds TANK_STEPS steps, full again
+ * each time the port or connection is opened.
  * Supply and clean-up deliver the steps asked out of the tank; when fewer remain they deliver those
  * and report code 5 (minitank empty). Prime and wash complete. Each check answers E_TIMEOUT once
  * (the dispenser has not answered yet), then the result. Every call returns 0 on failure, with the
@@ -9,7 +10,6 @@
 #define E_NOT_INIT 1
 #define E_BAD_PARAM 2
 #define E_TIMEOUT 3     /* DispenserAlnoraBinding.E_TIMEOUT */
-#define E_NO_ETH 4
 #define TANK_STEPS 5000
 #define MINITANK_EMPTY 5
 
@@ -44,11 +44,11 @@ int MD_ComDeinit(void)
 
 int MD_Poll(void) { return port_open ? 1 : fail(E_NOT_INIT); }
 
-/* this dispenser has no ethernet port */
+/* the network connection opens the dispenser as its COM port does; isConnected tells whether it did */
 int MD_EthernetConnect(int *isConnected, const char *address)
 {
-    *isConnected = 0;
-    return fail(E_NO_ETH);
+    *isConnected = *address ? MD_ComInit(1) : 0;
+    return 1;
 }
 
 static int start(int command, int steps)

@@ -44,6 +44,18 @@ namespace TalneRen.Tests
             Assert.Null(unknown.ResultValue);
             Assert.Contains("ReadSensor", unknown.ErrorMessage);
         }
+
+        [Fact]
+        public void ADispenserOnTheNetworkIsInitedUntilDeInit()
+        {
+            Services.Set("Dispenser_Connection", "dispenser.local");
+            IDispenser dispenser = Services.PickDispenser();
+
+            dispenser.Init();
+            Assert.True(dispenser.IsInited());
+            dispenser.DeInit();
+            Assert.False(dispenser.IsInited());
+        }
     }
 
     public class Epl2PrinterTests
