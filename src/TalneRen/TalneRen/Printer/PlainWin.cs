@@ -86,6 +86,7 @@ namespace TalneRen.Printer
                     if (Properties.Settings.Default.Printer_loglevel > 0) Log("Printer - timeout on printer " + Properties.Settings.Default.Printer_WinName);
                     throw new Exception("Printer - timeout on printer " + Properties.Settings.Default.Printer_WinName);
                 }
+                if (retMessage != null) throw new Exception(retMessage);
   
                 if (Properties.Settings.Default.Printer_loglevel > 1) Log("Printer - wait for " + Properties.Settings.Default.Printer_delayInMS + "ms");  
                 Thread.Sleep(Properties.Settings.Default.Printer_delayInMS);
