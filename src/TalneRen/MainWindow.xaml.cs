@@ -320,10 +320,11 @@ namespace TalneRen
             {
                 string new_settings = System.IO.File.ReadAllText(sett_path);
 
+                Func<string, string> xml = v => v.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
                 Action<string, string, string> Param = (Par, oldv, newv) =>
                 {
-                    var find = "<setting name=\"" + Par + "\" serializeAs=\"String\">\r\n                <value>" + oldv + "</value>\r\n            </setting>";
-                    var repl = "<setting name=\"" + Par + "\" serializeAs=\"String\">\r\n                <value>" + newv + "</value>\r\n            </setting>";
+                    var find = "<setting name=\"" + Par + "\" serializeAs=\"String\">\r\n                <value>" + xml(oldv) + "</value>\r\n            </setting>";
+                    var repl = "<setting name=\"" + Par + "\" serializeAs=\"String\">\r\n                <value>" + xml(newv) + "</value>\r\n            </setting>";
 
                     new_settings = new_settings.Replace(find, repl);
                 };
