@@ -392,7 +392,7 @@ namespace TalneRen
             }
             catch (Exception ex)
             {
-                
+                MessageBox.Show("Errore: " + ex.Message);
             }
         }
 
