@@ -27,7 +27,13 @@ namespace TalneRen {
                     Binding mexbinding = MetadataExchangeBindings.CreateMexHttpBinding();
                     host.AddServiceEndpoint(typeof(IMetadataExchange), mexbinding, "mex");
 
-                    host.Open();
+                    try {
+                        host.Open();
+                    } catch (Exception e) {
+                        host.Abort();
+                        if (Properties.Settings.Default.ClientService_loglevel > 0) log("ServiceHoster - Error: " + e.Message);
+                        return;
+                    }
                     while (Continue) {
                         Thread.Sleep(100);
                     }
