@@ -25,7 +25,7 @@ namespace TalneRen
     {
 
 
-        private Boolean Contine = true;
+        private Boolean Continue = true;
         public Task listenerTask = null;
         Task moduleListenerTask = null;
 
@@ -119,17 +119,17 @@ namespace TalneRen
                             }
                             FirmaGrafo = null;
 
-                            SigCtl SigCtl = new SigCtl();
-                            DynamicCapture DynamicCapture = new DynamicCapture();
-                            DynamicCaptureResult dlgRes = DynamicCapture.Capture(SigCtl, txtTitolare, txtFirma, strTmStmp);
+                            SigCtl sigCtl = new SigCtl();
+                            DynamicCapture sigCapture = new DynamicCapture();
+                            DynamicCaptureResult dlgRes = sigCapture.Capture(sigCtl, txtTitolare, txtFirma, strTmStmp);
                             if (dlgRes == DynamicCaptureResult.DynCaptOK)
                             {
                                 log("signature captured successfully");
                                 // Get the cloned signature object
-                                SigObj sigObjec = (SigObj)SigCtl.Signature;
+                                SigObj sigObj = (SigObj)sigCtl.Signature;
 
-                                FirmaGrafo = ((byte[])sigObjec.RenderBitmap(null, 150, 100, "image/png", 1, 0xff0000, 0xFFFFFF, 10, 10,
-                                                               (RBFlags)0x480800)).ToArray();
+                                FirmaGrafo = (byte[])sigObj.RenderBitmap(null, 150, 100, "image/png", 1, 0xff0000, 0xFFFFFF, 10, 10,
+                                                               (RBFlags)0x480800);
                                 System.IO.File.WriteAllBytes("Firma.png", ProtectedData.Protect(FirmaGrafo, null, DataProtectionScope.CurrentUser));
                             }
                             else
@@ -170,17 +170,17 @@ namespace TalneRen
                             }
                             byte[] FirmaGrafo = null;
 
-                            SigCtl SigCtl = new SigCtl();
-                            DynamicCapture DynamicCapture = new DynamicCapture();
-                            DynamicCaptureResult dlgRes = DynamicCapture.Capture(SigCtl, txtTitolare, txtFirma, strTmStmp);
+                            SigCtl sigCtl = new SigCtl();
+                            DynamicCapture sigCapture = new DynamicCapture();
+                            DynamicCaptureResult dlgRes = sigCapture.Capture(sigCtl, txtTitolare, txtFirma, strTmStmp);
                             if (dlgRes == DynamicCaptureResult.DynCaptOK)
                             {
                                 log("signature captured successfully");
                                 // Get the cloned signature object
-                                SigObj sigObjec = (SigObj)SigCtl.Signature;
+                                SigObj sigObj = (SigObj)sigCtl.Signature;
 
-                                FirmaGrafo = ((byte[])sigObjec.RenderBitmap(null, 150, 100, "image/png", 1, 0xff0000, 0xFFFFFF, 10, 10,
-                                                               (RBFlags)0x480800)).ToArray();
+                                FirmaGrafo = (byte[])sigObj.RenderBitmap(null, 150, 100, "image/png", 1, 0xff0000, 0xFFFFFF, 10, 10,
+                                                               (RBFlags)0x480800);
                                 risposta = Convert.ToBase64String(FirmaGrafo, Base64FormattingOptions.None);
                             }
                             else
@@ -247,7 +247,7 @@ namespace TalneRen
         public List<diari> FirmaTestoMultipla2(signdata msg)
         {
             List<diari> risposta = new List<diari>();
-            byte[] mdm;
+            byte[] testohash;
             try
             {
                 ArubaSignServiceClient objws = new ArubaSignServiceClient();
@@ -260,30 +260,29 @@ namespace TalneRen
                 auth.otpPwd = msg.pin;
                 // OPENSESSION
                 string sid = objws.opensession(auth);
-                ArubaSignService.signRequestV2[] mm = new ArubaSignService.signRequestV2[msg.testi.Count];
 
                 for (int i = 0; i < msg.testi.Count; i++)
                 {
-                    mdm = sha256.ComputeHash(Encoding.UTF8.GetBytes(msg.testi[i].testo));
+                    testohash = sha256.ComputeHash(Encoding.UTF8.GetBytes(msg.testi[i].testo));
 
-                    ArubaSignService.pkcs7signV2Request SignRequestV21 = new ArubaSignService.pkcs7signV2Request();
-                    SignRequestV21.SignRequestV2 = new ArubaSignService.signRequestV2();
-                    SignRequestV21.SignRequestV2.binaryinput = mdm;
-                    SignRequestV21.SignRequestV2.certID = "AS0";
-                    SignRequestV21.SignRequestV2.identity = new ArubaSignService.auth();
-                    SignRequestV21.SignRequestV2.identity.otpPwd = msg.pin;
-                    SignRequestV21.SignRequestV2.identity.typeHSM = "COSIGN";
-                    SignRequestV21.SignRequestV2.identity.typeOtpAuth = "ciditech";
-                    SignRequestV21.SignRequestV2.identity.user = msg.username;
-                    SignRequestV21.SignRequestV2.identity.userPWD = msg.password;
-                    SignRequestV21.SignRequestV2.requiredmark = false;
-                    SignRequestV21.SignRequestV2.transport = ArubaSignService.typeTransport.BYNARYNET;
-                    SignRequestV21.SignRequestV2.transportSpecified = true;
-                    SignRequestV21.detached = true;
-                    SignRequestV21.returnder = false;
-                    SignRequestV21.SignRequestV2.session_id = sid;
+                    ArubaSignService.pkcs7signV2Request signRequest = new ArubaSignService.pkcs7signV2Request();
+                    signRequest.SignRequestV2 = new ArubaSignService.signRequestV2();
+                    signRequest.SignRequestV2.binaryinput = testohash;
+                    signRequest.SignRequestV2.certID = "AS0";
+                    signRequest.SignRequestV2.identity = new ArubaSignService.auth();
+                    signRequest.SignRequestV2.identity.otpPwd = msg.pin;
+                    signRequest.SignRequestV2.identity.typeHSM = "COSIGN";
+                    signRequest.SignRequestV2.identity.typeOtpAuth = "ciditech";
+                    signRequest.SignRequestV2.identity.user = msg.username;
+                    signRequest.SignRequestV2.identity.userPWD = msg.password;
+                    signRequest.SignRequestV2.requiredmark = false;
+                    signRequest.SignRequestV2.transport = ArubaSignService.typeTransport.BYNARYNET;
+                    signRequest.SignRequestV2.transportSpecified = true;
+                    signRequest.detached = true;
+                    signRequest.returnder = false;
+                    signRequest.SignRequestV2.session_id = sid;
 
-                    ArubaSignService.signReturnV2 r = objws.pkcs7signhash(SignRequestV21.SignRequestV2, false);
+                    ArubaSignService.signReturnV2 r = objws.pkcs7signhash(signRequest.SignRequestV2, false);
                     Console.WriteLine("Risposta dal server Aruba: " + (r.description));
                     if (r.status != "OK")
                     {
@@ -300,7 +299,7 @@ namespace TalneRen
                         risposta.Add(diario);
                     }
                 }
-                string closeResp = objws.closesession(auth, sid);
+                objws.closesession(auth, sid);
                 return risposta;
             }
             catch (Exception)
@@ -315,36 +314,28 @@ namespace TalneRen
 
         public string FirmaRemotaFile(signdata msg)
         {
-            string resp = "0";
             try
             {
                 byte[] pdfdoc = Convert.FromBase64String(msg.testo);
-                resp = "1";
                 ArubaSignServiceClient objws = new ArubaSignService.ArubaSignServiceClient();
-                resp = "2";
 
                 ArubaSignService.pdfSignApparence apparence = new ArubaSignService.pdfSignApparence();
-                resp = "3";
 
-                ArubaSignService.pkcs7signV2Request SignRequestV21 = new ArubaSignService.pkcs7signV2Request();
-                SignRequestV21.SignRequestV2 = new ArubaSignService.signRequestV2();
-                resp = "4";
-                SignRequestV21.SignRequestV2.binaryinput = pdfdoc;
-                SignRequestV21.SignRequestV2.certID = "AS0";
-                SignRequestV21.SignRequestV2.identity = new ArubaSignService.auth();
-                SignRequestV21.SignRequestV2.identity.otpPwd = msg.pin;
-                resp = "5";
-                SignRequestV21.SignRequestV2.identity.typeHSM = "COSIGN";
-                SignRequestV21.SignRequestV2.identity.typeOtpAuth = "ciditech";
-                SignRequestV21.SignRequestV2.identity.user = msg.username;
-                SignRequestV21.SignRequestV2.identity.userPWD = msg.password;
-                resp = "6";
-                SignRequestV21.SignRequestV2.requiredmark = false;
-                SignRequestV21.SignRequestV2.transport = ArubaSignService.typeTransport.BYNARYNET;
-                SignRequestV21.SignRequestV2.transportSpecified = true;
-                SignRequestV21.detached = true;
-                SignRequestV21.returnder = false;
-                resp = "7";
+                ArubaSignService.pkcs7signV2Request signRequest = new ArubaSignService.pkcs7signV2Request();
+                signRequest.SignRequestV2 = new ArubaSignService.signRequestV2();
+                signRequest.SignRequestV2.binaryinput = pdfdoc;
+                signRequest.SignRequestV2.certID = "AS0";
+                signRequest.SignRequestV2.identity = new ArubaSignService.auth();
+                signRequest.SignRequestV2.identity.otpPwd = msg.pin;
+                signRequest.SignRequestV2.identity.typeHSM = "COSIGN";
+                signRequest.SignRequestV2.identity.typeOtpAuth = "ciditech";
+                signRequest.SignRequestV2.identity.user = msg.username;
+                signRequest.SignRequestV2.identity.userPWD = msg.password;
+                signRequest.SignRequestV2.requiredmark = false;
+                signRequest.SignRequestV2.transport = ArubaSignService.typeTransport.BYNARYNET;
+                signRequest.SignRequestV2.transportSpecified = true;
+                signRequest.detached = true;
+                signRequest.returnder = false;
 
                 apparence.page = 1;
                 apparence.testo = "firmato digitalmente";
@@ -352,8 +343,7 @@ namespace TalneRen
                 apparence.leftx = 100;
                 apparence.lefty = 100;
 
-                ArubaSignService.signReturnV2 r = objws.pdfsignatureV2(SignRequestV21.SignRequestV2, apparence, ArubaSignService.pdfProfile.PADESBES, null, null);
-                resp = "8";
+                ArubaSignService.signReturnV2 r = objws.pdfsignatureV2(signRequest.SignRequestV2, apparence, ArubaSignService.pdfProfile.PADESBES, null, null);
                 Console.WriteLine("Risposta dal server Aruba: " + (r.description));
                 if (r.description != null && r.description != "")
                     log("FirmaRemotaFile: errore in invio file PDF ad Aruba: " + r.description);
@@ -468,7 +458,7 @@ namespace TalneRen
                 {bcCertParser.ReadCertificate(cert.RawData)};
 
                 // attention: .NET framework uses "SHA-n" but Windows-based uses "SHAn"
-                IExternalSignature pks = new iTextSharp.text.pdf.security.X509Certificate2Signature((X509Certificate2)cert, "SHA-256");
+                IExternalSignature pks = new iTextSharp.text.pdf.security.X509Certificate2Signature(cert, "SHA-256");
 
                 const string reason = "Convalida documento";
 
@@ -509,23 +499,23 @@ namespace TalneRen
             ArubaSignServiceClient objws = new ArubaSignService.ArubaSignServiceClient();
             var sha256 = SHA256.Create();
             testohash = sha256.ComputeHash(Encoding.UTF8.GetBytes(msg.testo));
-            ArubaSignService.pkcs7signV2Request SignRequestV21 = new ArubaSignService.pkcs7signV2Request();
-            SignRequestV21.SignRequestV2 = new ArubaSignService.signRequestV2();
-            SignRequestV21.SignRequestV2.binaryinput = testohash;
-            SignRequestV21.SignRequestV2.certID = "AS0";
-            SignRequestV21.SignRequestV2.identity = new ArubaSignService.auth();
-            SignRequestV21.SignRequestV2.identity.otpPwd = msg.pin;
-            SignRequestV21.SignRequestV2.identity.typeHSM = "COSIGN";
-            SignRequestV21.SignRequestV2.identity.typeOtpAuth = "ciditech";
-            SignRequestV21.SignRequestV2.identity.user = msg.username;
-            SignRequestV21.SignRequestV2.identity.userPWD = msg.password;
-            SignRequestV21.SignRequestV2.requiredmark = false;
-            SignRequestV21.SignRequestV2.transport = ArubaSignService.typeTransport.BYNARYNET;
-            SignRequestV21.SignRequestV2.transportSpecified = true;
-            SignRequestV21.detached = true;
-            SignRequestV21.returnder = false;
+            ArubaSignService.pkcs7signV2Request signRequest = new ArubaSignService.pkcs7signV2Request();
+            signRequest.SignRequestV2 = new ArubaSignService.signRequestV2();
+            signRequest.SignRequestV2.binaryinput = testohash;
+            signRequest.SignRequestV2.certID = "AS0";
+            signRequest.SignRequestV2.identity = new ArubaSignService.auth();
+            signRequest.SignRequestV2.identity.otpPwd = msg.pin;
+            signRequest.SignRequestV2.identity.typeHSM = "COSIGN";
+            signRequest.SignRequestV2.identity.typeOtpAuth = "ciditech";
+            signRequest.SignRequestV2.identity.user = msg.username;
+            signRequest.SignRequestV2.identity.userPWD = msg.password;
+            signRequest.SignRequestV2.requiredmark = false;
+            signRequest.SignRequestV2.transport = ArubaSignService.typeTransport.BYNARYNET;
+            signRequest.SignRequestV2.transportSpecified = true;
+            signRequest.detached = true;
+            signRequest.returnder = false;
 
-            ArubaSignService.signReturnV2 r = objws.pkcs7signhash(SignRequestV21.SignRequestV2, false);
+            ArubaSignService.signReturnV2 r = objws.pkcs7signhash(signRequest.SignRequestV2, false);
             log("Firma utente: " + msg.username + " Risposta dal server Aruba: " + r.description);
             if (r.status != "OK")
                 return r.return_code;
