@@ -84,9 +84,9 @@ namespace TalneRen
                                     case "READSENSOR":
                                         result.IdDevice = Properties.Settings.Default.Dispenser_id + "#" + Properties.Settings.Default.Dispenser_Nome + "#" + Properties.Settings.Default.Dispenser_type;
                                         InitDispenser();
-                                        bool bresult = dispenser.ReadSensor(toInt(0));
-                                        result.ResultValue = bresult.ToString();
-                                        result.ResultType = bresult.GetType().Name;
+                                        bool resSensor = dispenser.ReadSensor(toInt(0));
+                                        result.ResultValue = resSensor.ToString();
+                                        result.ResultType = resSensor.GetType().Name;
                                         result.ErrorMessage = null;
                                         DeinitDispenser();
 
@@ -94,45 +94,45 @@ namespace TalneRen
 
                                     case "SUPPLYDURATION":
                                         result.IdDevice = Properties.Settings.Default.Dispenser_id + "#" + Properties.Settings.Default.Dispenser_Nome + "#" + Properties.Settings.Default.Dispenser_type;
-                                        double dresult = dispenser.SupplyDuration(toDouble(0));
-                                        result.ResultValue = dresult.ToString();
-                                        result.ResultType = dresult.GetType().Name;
+                                        double resSupplyDur = dispenser.SupplyDuration(toDouble(0));
+                                        result.ResultValue = resSupplyDur.ToString();
+                                        result.ResultType = resSupplyDur.GetType().Name;
                                         result.ErrorMessage = null;
                                         break;
 
                                     case "SUPPLY":
                                         result.IdDevice = Properties.Settings.Default.Dispenser_id + "#" + Properties.Settings.Default.Dispenser_Nome + "#" + Properties.Settings.Default.Dispenser_type;
                                         InitDispenser();
-                                        QtaError erresult = dispenser.Supply(toDouble(0));
-                                        result.ResultValue = erresult.ToString();
-                                        result.ResultType = erresult.GetType().Name;
+                                        QtaError resSupply = dispenser.Supply(toDouble(0));
+                                        result.ResultValue = resSupply.ToString();
+                                        result.ResultType = resSupply.GetType().Name;
                                         result.ErrorMessage = null;
                                         DeinitDispenser();
                                         break;
 
                                     case "CLEANUPDURATION":
                                         result.IdDevice = Properties.Settings.Default.Dispenser_id + "#" + Properties.Settings.Default.Dispenser_Nome + "#" + Properties.Settings.Default.Dispenser_type;
-                                        double d2result = dispenser.CleanUpDuration(toDouble(0));
-                                        result.ResultValue = d2result.ToString();
-                                        result.ResultType = d2result.GetType().Name;
+                                        double resCleanUpDur = dispenser.CleanUpDuration(toDouble(0));
+                                        result.ResultValue = resCleanUpDur.ToString();
+                                        result.ResultType = resCleanUpDur.GetType().Name;
                                         result.ErrorMessage = null;
                                         break;
 
                                     case "CLEANUP":
                                         result.IdDevice = Properties.Settings.Default.Dispenser_id + "#" + Properties.Settings.Default.Dispenser_Nome + "#" + Properties.Settings.Default.Dispenser_type;
                                         InitDispenser();
-                                        QtaError e2result = dispenser.CleanUp(toDouble(0));
-                                        result.ResultValue = e2result.ToString();
-                                        result.ResultType = e2result.GetType().Name;
+                                        QtaError resCleanUp = dispenser.CleanUp(toDouble(0));
+                                        result.ResultValue = resCleanUp.ToString();
+                                        result.ResultType = resCleanUp.GetType().Name;
                                         result.ErrorMessage = null;
                                         DeinitDispenser();
                                         break;
 
                                     case "WASHDURATION":
                                         result.IdDevice = Properties.Settings.Default.Dispenser_id + "#" + Properties.Settings.Default.Dispenser_Nome + "#" + Properties.Settings.Default.Dispenser_type;
-                                        double d3result = dispenser.WashDuration();
-                                        result.ResultValue = d3result.ToString();
-                                        result.ResultType = d3result.GetType().Name;
+                                        double resWashDur = dispenser.WashDuration();
+                                        result.ResultValue = resWashDur.ToString();
+                                        result.ResultType = resWashDur.GetType().Name;
                                         result.ErrorMessage = null;
                                         break;
 
@@ -148,9 +148,9 @@ namespace TalneRen
 
                                     case "PRIMEDURATION":
                                         result.IdDevice = Properties.Settings.Default.Dispenser_id + "#" + Properties.Settings.Default.Dispenser_Nome + "#" + Properties.Settings.Default.Dispenser_type;
-                                        double d4result = dispenser.PrimeDuration();
-                                        result.ResultValue = d4result.ToString();
-                                        result.ResultType = d4result.GetType().Name;
+                                        double resPrimeDur = dispenser.PrimeDuration();
+                                        result.ResultValue = resPrimeDur.ToString();
+                                        result.ResultType = resPrimeDur.GetType().Name;
                                         result.ErrorMessage = null;
                                         break;
 
@@ -210,9 +210,7 @@ namespace TalneRen
                                         {
                                             log("signature captured successfully");
                                             Florentis.SigObj sigObj = (Florentis.SigObj)sigCtl.Signature;
-                                            object ImageBytes = sigObj.RenderBitmap(null, 150, 100, "image/png", 1F, 0xff << 16, 0xffffff, 10, 10, (Florentis.RBFlags)0x480800);
-                                            byte[] imageBytes = (byte[])ImageBytes;
-                                            imageResult = imageBytes.ToArray();
+                                            imageResult = (byte[])sigObj.RenderBitmap(null, 150, 100, "image/png", 1F, 0xff << 16, 0xffffff, 10, 10, (Florentis.RBFlags)0x480800);
                                             if (File.Exists("test.png")) File.Delete("test.png");
                                             File.WriteAllBytes("test.png", ProtectedData.Protect(imageResult, null, DataProtectionScope.CurrentUser));
                                         }

@@ -46,9 +46,9 @@ namespace TalneRen {
                     case "READSENSOR":
                         ret.IdDevice = String.Concat(Properties.Settings.Default.Dispenser_id, "#", Properties.Settings.Default.Dispenser_Nome, "#", Properties.Settings.Default.Dispenser_type);
                         initIfneeded();
-                        var resl = dispenser.ReadSensor(getIntParameter(0));
-                        ret.ResultValue = resl.ToString();
-                        ret.ResultType = resl.GetType().Name;
+                        var resSensor = dispenser.ReadSensor(getIntParameter(0));
+                        ret.ResultValue = resSensor.ToString();
+                        ret.ResultType = resSensor.GetType().Name;
                         ret.ErrorMessage = null;
                         deInitIfNeeded();
                         break;
