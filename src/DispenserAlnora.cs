@@ -90,8 +90,6 @@ namespace TalneRen.Dispenser
 
         public void DeInit()
         {
-            int iport = 0;
-            Int32.TryParse(Properties.Settings.Default.Dispenser_Connection.ToUpper().Replace("COM", ""), out iport);
             // se si inizializzava la com1 in windows 7(la mini ha windows 7), l'init fallisce se invocata per la seconda volta, quindi si deinit prima di ogni init
             if (DispenserAlnoraBinding.MD_ComDeinit() == 0)
                 this.LogAndThrowLastError("Deinizializzazione della porta com ");
@@ -106,7 +104,7 @@ namespace TalneRen.Dispenser
         {
             // returns the Duration of priming, in sec. Could be less, but really depends on HW
 
-            return (double)TalneRen.Properties.Settings.Default.Dispenser_PrimeDuration;
+            return TalneRen.Properties.Settings.Default.Dispenser_PrimeDuration;
 
         }
 
@@ -143,7 +141,7 @@ namespace TalneRen.Dispenser
                     // comunica timeout se non sopraggiungono al contrario comunicazioni entro 30 sec.
                 }
 
-            } while (dt.AddMilliseconds((double)30000) > DateTime.Now);
+            } while (dt.AddMilliseconds(30000) > DateTime.Now);
 
             // se non è stata trovata la callback di erogazione terminata, anche se il dispenser continua a comunicare risultati parziali, si genera errore
             throw (this.LogAndException("Comando Prime fallito, per timeout "));
@@ -153,15 +151,15 @@ namespace TalneRen.Dispenser
         public double SupplyDuration(double volume)
         {
             // heuristic, based on Dispenser_Coeff 
-            int istepvol = Convert.ToInt32(Math.Round(volume * (double)(TalneRen.Properties.Settings.Default.Dispenser_Coeff), 0));
-            return (double)(TalneRen.Properties.Settings.Default.Dispenser_SupplyInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_SupplyDurationCoeff);
+            int istepvol = Convert.ToInt32(Math.Round(volume * TalneRen.Properties.Settings.Default.Dispenser_Coeff, 0));
+            return TalneRen.Properties.Settings.Default.Dispenser_SupplyInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_SupplyDurationCoeff;
         }
 
         public QtaError Supply(double volume)
         {
              
             // we use single step mode here because the dispenser allows this function
-            int istepvol = Convert.ToInt32(Math.Round(volume * (double)(TalneRen.Properties.Settings.Default.Dispenser_Coeff), 0));
+            int istepvol = Convert.ToInt32(Math.Round(volume * TalneRen.Properties.Settings.Default.Dispenser_Coeff, 0));
             double durationms;
 
             durationms = this.SupplyDuration(volume);
@@ -206,25 +204,25 @@ namespace TalneRen.Dispenser
                     {
                         case 1:
                             // Bicchiere non rilevato
-                            return (new QtaError() { Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Bicchiere non rilevato, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});
+                            return (new QtaError() { Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Bicchiere non rilevato, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});
                         case 2:
                             // Bicchiere non rilevato
-                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Bicchiere non rilevato, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});              
+                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Bicchiere non rilevato, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});              
                         case 5:
                             // Minitank non rilevata o vuota
-                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Minitank non rilevata o vuoto, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});                            
+                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Minitank non rilevata o vuoto, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});                            
                         case 6:
                             // Bussolotto non rilevato o vuoto
-                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Bussolotto non rilevato o vuoto, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});                            
+                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Bussolotto non rilevato o vuoto, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});                            
                         case 7:
                             // Chiave rilevata o non rilevata secondo gestione
-                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Errore chiave, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});                                                        
+                            return (new QtaError(){Error=this.LogAndException("Comando Supply, codice d'errore " + iRetCode + ":Errore chiave, erogato " + istepcount).Message,qta=Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff,2)});                                                        
                         default:
                         return 
                         (new QtaError()
                         { Error = 
                             this.LogAndException("Comando Supply, codice d'errore " + iRetCode + " erogato " + istepcount).Message, 
-                            qta = Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2) 
+                            qta = Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2) 
                         });
                     }
                     // i codici di ritorno dagli eventi sensore 3 e 4 per le logiche "keyTakeAway"(rilevata chiave default all'inserimento)
@@ -251,8 +249,8 @@ namespace TalneRen.Dispenser
         #region CleanUp
         public double CleanUpDuration(double volume)
         {
-            int istepvol = Convert.ToInt32(Math.Round(volume * (double)(TalneRen.Properties.Settings.Default.Dispenser_Coeff), 0));
-            return (double)(TalneRen.Properties.Settings.Default.Dispenser_CleanUpInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_CleanDurationCoeff);
+            int istepvol = Convert.ToInt32(Math.Round(volume * TalneRen.Properties.Settings.Default.Dispenser_Coeff, 0));
+            return TalneRen.Properties.Settings.Default.Dispenser_CleanUpInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_CleanDurationCoeff;
         }
 
         public QtaError CleanUp(double volume)
@@ -266,7 +264,7 @@ namespace TalneRen.Dispenser
             // we compute pulses to disperse
             double durationmls = CleanUpDuration(volume);
             double durationms = durationmls * 5;
-            int istepvol = Convert.ToInt32(Math.Round(volume * (double)(TalneRen.Properties.Settings.Default.Dispenser_Coeff), 0));
+            int istepvol = Convert.ToInt32(Math.Round(volume * TalneRen.Properties.Settings.Default.Dispenser_Coeff, 0));
 
             try
             {
@@ -296,17 +294,17 @@ namespace TalneRen.Dispenser
 
                     if (iRetCode == 0)
                         // callback di erogazione terminata, proses the data
-                        return (new QtaError(){Error=null,qta=Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2)});
+                        return (new QtaError(){Error=null,qta=Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2)});
 
                     // per gestire il problema dell'incoerenza del codice restituito
                     if (iRetCode == 6)
-                        return (new QtaError(){Error=null,qta=Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2)});
+                        return (new QtaError(){Error=null,qta=Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2)});
                     
                         // errore in comando di erogazione acqua
                     return 
                         (new QtaError()
                         { Error = this.LogAndException("Comando CleanUp, codice d'errore " + iRetCode + " erogato " + istepcount).Message, 
-                            qta = Math.Round((double)istepcount / (double)TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2) 
+                            qta = Math.Round((double)istepcount / TalneRen.Properties.Settings.Default.Dispenser_Coeff, 2) 
                         });
                 }
                 else
@@ -324,7 +322,7 @@ namespace TalneRen.Dispenser
         #region Wash
         public double WashDuration()
         {
-            return (double)TalneRen.Properties.Settings.Default.Dispenser_WashDuration;
+            return TalneRen.Properties.Settings.Default.Dispenser_WashDuration;
         }
 
         public void Wash()

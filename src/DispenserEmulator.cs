@@ -61,7 +61,7 @@ namespace TalneRen.Dispenser
         public double PrimeDuration()
         {
             // returns the Duration of priming, in sec.
-            return (double)(TalneRen.Properties.Settings.Default.Dispenser_PrimeDuration); 
+            return TalneRen.Properties.Settings.Default.Dispenser_PrimeDuration; 
         }
 
         public void Prime()
@@ -78,8 +78,8 @@ namespace TalneRen.Dispenser
         public double SupplyDuration(double volume)
         {
             // we use single step mode here because the dispenser allows this function
-            int istepvol = Convert.ToInt32(Math.Round(volume * (double)(TalneRen.Properties.Settings.Default.Dispenser_Coeff), 0));
-            return (double)(TalneRen.Properties.Settings.Default.Dispenser_SupplyInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_SupplyDurationCoeff);
+            int istepvol = Convert.ToInt32(Math.Round(volume * TalneRen.Properties.Settings.Default.Dispenser_Coeff, 0));
+            return TalneRen.Properties.Settings.Default.Dispenser_SupplyInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_SupplyDurationCoeff;
         }
 
 
@@ -102,8 +102,8 @@ namespace TalneRen.Dispenser
         public double CleanUpDuration(double volume)
         {
             // we use single step mode here because the dispenser allows this function
-            int istepvol = Convert.ToInt32(Math.Round(volume * (double)(TalneRen.Properties.Settings.Default.Dispenser_Coeff), 0));
-            return (double)(TalneRen.Properties.Settings.Default.Dispenser_CleanUpInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_CleanDurationCoeff);
+            int istepvol = Convert.ToInt32(Math.Round(volume * TalneRen.Properties.Settings.Default.Dispenser_Coeff, 0));
+            return TalneRen.Properties.Settings.Default.Dispenser_CleanUpInitDuration + istepvol * TalneRen.Properties.Settings.Default.Dispenser_CleanDurationCoeff;
         }
 
         public QtaError CleanUp(double volume)
@@ -125,7 +125,7 @@ namespace TalneRen.Dispenser
         public double WashDuration()
         {
             // compute specific simulation time
-            return (double)TalneRen.Properties.Settings.Default.Dispenser_WashDuration;
+            return TalneRen.Properties.Settings.Default.Dispenser_WashDuration;
         }
 
         public void Wash()
