@@ -34,10 +34,10 @@ namespace TalneRen
                     try
                     {
                         Process processToClose = Process.GetProcessById(processId);
-                        string NomeEsePadre = Directory.GetCurrentDirectory() + "\\" + processToClose.ProcessName.Replace(".vshost", ""); ;
+                        string NomeEsePadre = Directory.GetCurrentDirectory() + "\\" + processToClose.ProcessName.Replace(".vshost", "");
                         processToClose.Kill();
                         processToClose.WaitForExit(1000);
-                        Process processToStart = Process.Start(NomeEsePadre, "-StartOpen");
+                        Process.Start(NomeEsePadre, "-StartOpen");
                         Shutdown();
                         return;
                     }
