@@ -240,16 +240,16 @@ namespace TalneRen
             try
             {
                 System.Collections.IEnumerable cs = value as System.Collections.IEnumerable;
-                if ((cs != null) && (cs != null))
+                if (cs != null)
                 {
-                    List<System.Windows.Controls.TabItem> L = new List<System.Windows.Controls.TabItem>();
+                    List<System.Windows.Controls.TabItem> tabItems = new List<System.Windows.Controls.TabItem>();
                     foreach (object item in cs)
                     {
-                        System.Windows.Controls.TabItem r = new System.Windows.Controls.TabItem() { DataContext = item };
-                        L.Add(r);
+                        System.Windows.Controls.TabItem tabItem = new System.Windows.Controls.TabItem() { DataContext = item };
+                        tabItems.Add(tabItem);
                     }
 
-                    return L;
+                    return tabItems;
                 }
                 return null;
             }
