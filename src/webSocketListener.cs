@@ -209,7 +209,7 @@ namespace TalneRen
                         break;
 
                     case "FIRMAREMOTAMULTIPLATESTO":
-                        var diari = FirmaTestoMultipla2(msg);
+                        var diari = FirmaTestoMultipla(msg);
                         bool isErore;
                         if (diari.Count == 1)
                         {
@@ -244,7 +244,7 @@ namespace TalneRen
             return risposta;
         }
 
-        public List<diari> FirmaTestoMultipla2(signdata msg)
+        public List<diari> FirmaTestoMultipla(signdata msg)
         {
             List<diari> risposta = new List<diari>();
             byte[] testohash;
