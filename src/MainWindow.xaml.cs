@@ -52,8 +52,8 @@ namespace TalneRen
         {
             InitializeComponent();
 
-            var lpname = System.Diagnostics.Process.GetProcessesByName("talneren");
-            if (lpname.Length > 1)
+            var processes = System.Diagnostics.Process.GetProcessesByName("talneren");
+            if (processes.Length > 1)
             {
                 MessageBox.Show("Impossibile avviare più di una copia di TalneRen.");
                 this.Close();
@@ -344,27 +344,27 @@ namespace TalneRen
                 Param("Dispenser_type", settings.Dispenser_type.ToString(), cmbTipoDsp.SelectedIndex == -1 ? settings.Dispenser_type.ToString() : cmbTipoDsp.SelectedIndex.ToString());
                 Param("Dispenser_Nome", settings.Dispenser_Nome, tbNomeDsp.Text);
                 Param("Dispenser_id", settings.Dispenser_id, tbIdDsp.Text);
-                double dbl = 100;
-                if (double.TryParse(tbCoefDsp.Text, out dbl))
-                    Param("Dispenser_Coeff", settings.Dispenser_Coeff.ToString("G15").Replace(",", "."), dbl.ToString("G15").Replace(",", "."));
-                int i1 = 1000;
-                if (int.TryParse(tbPrimeDsp.Text, out i1))
-                    Param("Dispenser_PrimeDuration", settings.Dispenser_PrimeDuration.ToString(), i1.ToString());
-                int i2 = 1000;
-                if (int.TryParse(tbInitSupplyDsp.Text, out i2))
-                    Param("Dispenser_SupplyInitDuration", settings.Dispenser_SupplyInitDuration.ToString(), i2.ToString());
-                int i3 = 10;
-                if (int.TryParse(tbCoefSupplyDsp.Text, out i3))
-                    Param("Dispenser_SupplyDurationCoeff", settings.Dispenser_SupplyDurationCoeff.ToString(), i3.ToString());
-                int i4 = 1000;
-                if (int.TryParse(tbInitCleanDsp.Text, out i4))
-                    Param("Dispenser_CleanUpInitDuration", settings.Dispenser_CleanUpInitDuration.ToString(), i4.ToString());
-                int i5 = 10;
-                if (int.TryParse(tbCoefCleanDsp.Text, out i5))
-                    Param("Dispenser_CleanDurationCoeff", settings.Dispenser_CleanDurationCoeff.ToString(), i5.ToString());
-                int i6 = 12000;
-                if (int.TryParse(tbWashDsp.Text, out i6))
-                    Param("Dispenser_WashDuration", settings.Dispenser_WashDuration.ToString(), i6.ToString());
+                double coeff = 100;
+                if (double.TryParse(tbCoefDsp.Text, out coeff))
+                    Param("Dispenser_Coeff", settings.Dispenser_Coeff.ToString("G15").Replace(",", "."), coeff.ToString("G15").Replace(",", "."));
+                int primeDuration = 1000;
+                if (int.TryParse(tbPrimeDsp.Text, out primeDuration))
+                    Param("Dispenser_PrimeDuration", settings.Dispenser_PrimeDuration.ToString(), primeDuration.ToString());
+                int supplyInitDuration = 1000;
+                if (int.TryParse(tbInitSupplyDsp.Text, out supplyInitDuration))
+                    Param("Dispenser_SupplyInitDuration", settings.Dispenser_SupplyInitDuration.ToString(), supplyInitDuration.ToString());
+                int supplyDurationCoeff = 10;
+                if (int.TryParse(tbCoefSupplyDsp.Text, out supplyDurationCoeff))
+                    Param("Dispenser_SupplyDurationCoeff", settings.Dispenser_SupplyDurationCoeff.ToString(), supplyDurationCoeff.ToString());
+                int cleanUpInitDuration = 1000;
+                if (int.TryParse(tbInitCleanDsp.Text, out cleanUpInitDuration))
+                    Param("Dispenser_CleanUpInitDuration", settings.Dispenser_CleanUpInitDuration.ToString(), cleanUpInitDuration.ToString());
+                int cleanDurationCoeff = 10;
+                if (int.TryParse(tbCoefCleanDsp.Text, out cleanDurationCoeff))
+                    Param("Dispenser_CleanDurationCoeff", settings.Dispenser_CleanDurationCoeff.ToString(), cleanDurationCoeff.ToString());
+                int washDuration = 12000;
+                if (int.TryParse(tbWashDsp.Text, out washDuration))
+                    Param("Dispenser_WashDuration", settings.Dispenser_WashDuration.ToString(), washDuration.ToString());
                 bool b1 = rbEmulaSiDsp.IsChecked==true;
                 Param("Dispenser_emulate", settings.Dispenser_emulate ? "True" : "False", b1 == true ? "True" : "False");
                 b1 = rbIniAllSiDsp.IsChecked == true;
