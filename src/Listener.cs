@@ -63,13 +63,13 @@ namespace TalneRen
 
                             Func<int, double> toDouble = new Func<int, double>((index) => {
                                 double result1 = 0;
-                                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !Double.TryParse(receivedCommand.Paramenter[0], out result1)) return 0;
+                                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !Double.TryParse(receivedCommand.Paramenter[index], out result1)) return 0;
                                 return result1;
                             });
 
                             Func<int, int> toInt = new Func<int, int>((index) => {
                                 int result1 = 0;
-                                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !Int32.TryParse(receivedCommand.Paramenter[0], out result1)) return 0;
+                                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !Int32.TryParse(receivedCommand.Paramenter[index], out result1)) return 0;
                                 return result1;
                             });
 

@@ -16,7 +16,7 @@ namespace TalneRen {
 
             Func<int, double> getDoubleParameter = (index) => {
                 double tmp = 0;
-                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !double.TryParse(receivedCommand.Paramenter[0], out tmp)) {
+                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !double.TryParse(receivedCommand.Paramenter[index], out tmp)) {
                     return 0;
                 };
                 return tmp;
@@ -24,7 +24,7 @@ namespace TalneRen {
 
             Func<int, int> getIntParameter = (index) => {
                 int tmp = 0;
-                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !int.TryParse(receivedCommand.Paramenter[0], out tmp)) {
+                if (receivedCommand == null || receivedCommand.Paramenter == null || receivedCommand.Paramenter.Count <= index || !int.TryParse(receivedCommand.Paramenter[index], out tmp)) {
                     return 0;
                 };
                 return tmp;
