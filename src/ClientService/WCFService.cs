@@ -12,7 +12,7 @@ namespace TalneRen {
 
             var ret = new Result() { ErrorMessage = "unrecognized command" };
             if (Properties.Settings.Default.ClientService_loglevel > 1)
-                ServiceHoster.log("Listener - Dispatch received Command: " + receivedCommand.CommandName + " with parameter: " + String.Join(", ", receivedCommand.Paramenter.Select(s => s).ToArray()));
+                ServiceHoster.log("Listener - Dispatch received Command: " + receivedCommand.CommandName + " with parameter: " + (receivedCommand.Paramenter == null ? "" : String.Join(", ", receivedCommand.Paramenter.Select(s => s).ToArray())));
 
             Func<int, double> getDoubleParameter = (index) => {
                 double tmp = 0;
