@@ -232,6 +232,7 @@ namespace TalneRen
                             catch (Exception e3)
                             {
                                 result.ErrorMessage = e3.Message;
+                                if (dispenser != null) DeinitDispenser();
                             }
                             if (Properties.Settings.Default.ClientService_loglevel > 1) log("Listener - Send processed Result: " + (result.ResultValue == null ? " NULL " : result.ResultValue) + " of type: " + (result.ResultType == null ? " NULL " : result.ResultType) + " - ErrorMessage: " + (result.ErrorMessage == null ? " NULL " : result.ErrorMessage));
                             xmlSerializerResult.Serialize(listenClient.GetStream(), result);

@@ -141,6 +141,7 @@ namespace TalneRen {
                 }
             } catch (Exception ex) {
                 ret.ErrorMessage = ex.Message;
+                if (dispenser != null) deInitIfNeeded();
             }
 
             if (Properties.Settings.Default.ClientService_loglevel > 1)
