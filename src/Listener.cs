@@ -236,6 +236,7 @@ namespace TalneRen
                             }
                             if (Properties.Settings.Default.ClientService_loglevel > 1) log("Listener - Send processed Result: " + (result.ResultValue == null ? " NULL " : result.ResultValue) + " of type: " + (result.ResultType == null ? " NULL " : result.ResultType) + " - ErrorMessage: " + (result.ErrorMessage == null ? " NULL " : result.ErrorMessage));
                             xmlSerializerResult.Serialize(listenClient.GetStream(), result);
+                            listenClient.Close();
                         }
                         catch (Exception e1)
                         {
