@@ -143,9 +143,9 @@ namespace TalneRen
                 }
                 return FirmaGrafo;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                log("web socket dispatch error: " + ex.Message);
                 return null;
             }
         }
