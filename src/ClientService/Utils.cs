@@ -6,17 +6,20 @@ using System.Xml.Serialization;
 
 namespace TalneRen {
     public static class Utils {
+        private static readonly object logLock = new object();
 
         public static void Log(String filepath, String message) {
             try {
                 var line = DateTime.Now.ToString("dd/MM/yyyy HH\\:mm\\:ss") + " - " + message + "\r\n";
-                FileInfo nfo = new FileInfo(filepath);
-                if (nfo.Exists && (nfo.Length + line.Length) > Properties.Settings.Default.ClientService_logfilesMaxSize) {
-                    if (File.Exists(filepath + ".old"))
-                        File.Delete(filepath + ".old");
-                    File.Move(filepath, filepath + ".old");
+                lock (logLock) {
+                    FileInfo nfo = new FileInfo(filepath);
+                    if (nfo.Exists && (nfo.Length + line.Length) > Properties.Settings.Default.ClientService_logfilesMaxSize) {
+                        if (File.Exists(filepath + ".old"))
+                            File.Delete(filepath + ".old");
+                        File.Move(filepath, filepath + ".old");
+                    }
+                    File.AppendAllText(filepath, line);
                 }
-                File.AppendAllText(filepath, line);
                 Application.Current.Dispatcher.BeginInvoke(new Action(() => {
                     MemoryLog memorylogtoupdate = (Application.Current.MainWindow as MainWindow).Logs.Where(l => l.Path == filepath).FirstOrDefault();
                     if (memorylogtoupdate != null) {
