@@ -119,7 +119,7 @@ namespace TalneRen.Printer
          */
         private String AddRow( String text, int hpos = 8, int vpos = 116, int rot = 0, int font = 1, int hmul = 1, int vmul = 2, String Reverse = "N")
         {
-            return "A" + hpos + "," + vpos + "," + rot + "," + font + "," + hmul  +"," + vmul + "," + Reverse +",\"" + text + "\"";
+            return "A" + hpos + "," + vpos + "," + rot + "," + font + "," + hmul  +"," + vmul + "," + Reverse +",\"" + text.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
         }
 
     }
