@@ -39,7 +39,7 @@ namespace TalneRen.Printer
                 }
 
                 Font printFont = new Font("Tahoma", Properties.Settings.Default.Printer_fontsize);
-                ManualResetEvent mre = new ManualResetEvent(true);
+                ManualResetEvent mre = new ManualResetEvent(false);
 
                 //Formatting output
                 StringWriter sw = new StringWriter();
