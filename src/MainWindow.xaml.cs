@@ -441,7 +441,10 @@ namespace TalneRen
         private void MDInit_Click(object sender, RoutedEventArgs e)
         {
             if (InitCom.SelectedIndex == -1)
+            {
                 MessageBox.Show("No com");
+                return;
+            }
 
             DateTime t1 = DateTime.Now;
             Exception err = null;
@@ -804,7 +807,10 @@ namespace TalneRen
         private void MDReadSensor_Click(object sender, RoutedEventArgs e)
         {
             if (cmbSensor.SelectedIndex == -1)
+            {
                 MessageBox.Show("No sensor");
+                return;
+            }
 
             DateTime t1 = DateTime.Now;
             Exception err = null;
