@@ -335,7 +335,7 @@ namespace TalneRen
 
                 Param("Printer_loglevel", settings.Printer_loglevel.ToString(), cmbLogLevelPrnt.SelectedIndex == -1 ? settings.Printer_loglevel.ToString() : cmbLogLevelPrnt.SelectedIndex.ToString());
 
-                Param("Printer_fontsize", settings.Printer_fontsize.ToString("G3"), cmbFontPrnt.SelectedIndex == -1 ? settings.Printer_fontsize.ToString("G3") : (cmbFontPrnt.SelectedItem as ComboBoxItem).Content.ToString());
+                Param("Printer_fontsize", settings.Printer_fontsize.ToString("G3").Replace(",", "."), cmbFontPrnt.SelectedIndex == -1 ? settings.Printer_fontsize.ToString("G3").Replace(",", ".") : (cmbFontPrnt.SelectedItem as ComboBoxItem).Content.ToString());
                 int i = 0;
                 if (int.TryParse(tbDelayPrnt.Text, out i))
                     Param("Printer_delayInMS", settings.Printer_delayInMS.ToString(), i.ToString());
